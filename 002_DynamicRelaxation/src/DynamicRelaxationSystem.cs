@@ -116,7 +116,7 @@ namespace DynamicRelaxation
 
                 foreach (Node node in this.Nodes)
                 {
-                    node.Force += node.Force + new Vector3D(0, 0, this.Gravity);
+                    node.Force += new Vector3D(0, 0, this.Gravity);
                     // Fixed nodes build up force but never change velocity or position. This keeps
                     // the supports and node 0 where they are.
                     if (!node.Fixed)
@@ -125,7 +125,7 @@ namespace DynamicRelaxation
 
                         if (node.Velocity.Length > 0)
                         {
-                            Vector3D direction = node.Force;
+                            Vector3D direction = node.Velocity;
                             direction.Normalize();
                             Vector3D drag = ((direction * 20) * (-node.Velocity.Length));
                             node.Velocity += drag * smallTimeStep;
