@@ -76,7 +76,7 @@ namespace DynamicRelaxation
             double vMax = this.Nodes.Max(a => a.Position.Y);
             foreach (var n in Nodes)
             {
-                n.uvPoint = new System.Windows.Point((int)(n.Position.X - uMin) / (uMax - uMin), (double)((n.Position.Y - vMin) / (vMax - vMin)));
+                n.uvPoint = new System.Windows.Point((int)(n.Position.X - uMin) / (uMax - uMin), (n.Position.Y - vMin) / (vMax - vMin));
             }
         }
 
@@ -99,9 +99,7 @@ namespace DynamicRelaxation
                 foreach (Connector conn in this.Connectors)
                 {
                     // set the force for each connector and add to the node
-                    Vector3D force;
-
-                    force = conn.End.Position - conn.Start.Position;
+                    Vector3D force = conn.End.Position - conn.Start.Position;
 
                     // A positive f means the spring is shorter than its natural length. Stretched
                     // to 1500 over 1000 gives f = 100 * (1 - 1.5) = -50, which pulls the two ends
